@@ -13,7 +13,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Data;
 using Framework.Data;
 using Play;
@@ -152,7 +151,7 @@ namespace LuckLottery
         /// Hashes the text's bytes in the system default encoding, formats the digest as 32
         /// uppercase hex characters, and keeps the 10 characters that start at the second one.
         /// </summary>
-        public string Md5(string password)
+        public static string Md5(string password)
         {
             MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
             string md5Password = BitConverter.ToString(md5.ComputeHash(Encoding.Default.GetBytes(password)))
@@ -175,7 +174,7 @@ namespace LuckLottery
         #endregion
 
         #region 注册表写
-        private void WTRegedit(string regPath,string tovalue)
+        internal static void WTRegedit(string regPath,string tovalue)
         {
             string name = regPath.Substring(0, regPath.LastIndexOf('\\'));
             string key = regPath.Substring(regPath.LastIndexOf('\\') + 1);
