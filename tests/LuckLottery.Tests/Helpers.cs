@@ -83,7 +83,7 @@ namespace LuckLottery.Tests
         /// </summary>
         public static List<string> Messages(Action action)
         {
-            return Dismissing(action).Select(f => (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).ToList();
+            return Dismissing(action).Select(f => Field<string>(f, "msgbox_text")).ToList();
         }
 
         public static void Pump(int ms)
