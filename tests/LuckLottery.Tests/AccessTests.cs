@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using Framework.Data;
 using Xunit;
 
@@ -25,6 +26,16 @@ namespace LuckLottery.Tests
             acc.RollBack(tran);
             acc.Close(cnn);
             Assert.Equal("0", acc.ExecuteScalar("select count(*) from people where flag = 1").ToString());
+        }
+
+        [Fact]
+        public void SchemasOfSeveralTablesComeOneTableEachKeyOrNot()
+        {
+            Access acc = Db.Reset(0, "create table tally (name varchar(50), total integer)");
+            DataSet schemas = acc.GetDBSourceSchema(new[] { "LotterySet", "tally" });
+            Assert.Equal(new[] { "LotterySet", "tally" }, schemas.Tables.Cast<DataTable>().Select(t => t.TableName));
+            Assert.Equal(new[] { "flag", "path" }, schemas.Tables["LotterySet"].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new[] { "name", "total" }, schemas.Tables["tally"].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
         }
 
         [Fact]

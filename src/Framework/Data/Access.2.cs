@@ -445,7 +445,7 @@ namespace Framework.Data
             for (int i = 0; i < sqls.Length; i++)
             {
                 IDbDataAdapter adapter = GetIDbDataAdapter(sqls[i], tran, true);
-                Fill(adapter, dataSet, sqls[i]);
+                Fill(adapter, dataSet, "dataTable" + i.ToString());
             }
             return dataSet;
         }
@@ -490,9 +490,9 @@ namespace Framework.Data
             dataSet.CaseSensitive = true;
             for (int i = 0; i < srcTables.Length; i++)
             {
-                IDbDataAdapter adapter = GetIDbDataAdapter("SELECT * FROM " + srcTables[i]);
+                IDbDataAdapter adapter = GetIDbDataAdapter("SELECT * FROM " + srcTables[i], true);
                 adapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
-                adapter.FillSchema(dataSet, SchemaType.Source);
+                FillSchema(adapter, dataSet.Tables.Add(srcTables[i]));
             }
             return dataSet;
         }
@@ -618,7 +618,7 @@ namespace Framework.Data
                     }
                     break;
                 case DbKinds.OleDb:
-                    if (!File.Exists(_ConnectionString))
+                    if (!File.Exists(new OleDbConnectionStringBuilder(_ConnectionString).DataSource))
                         MessageBox.Show("数据库文件不存在！");
                     OleDbConnection oleDbConnection = new OleDbConnection(_ConnectionString);
                     foreach (string srcTable in srcTables)
@@ -1176,6 +1176,10 @@ namespace Framework.Data
                     cursorParam.Direction = ParameterDirection.ReturnValue;
                     cmd.Parameters.Add(cursorParam);
                     break;
+                case DbKinds.Odbc:
+                case DbKinds.OleDb:
+                case DbKinds.Sql:
+                    break;
                 default:
                     throw new Exception("请选择有效的数据库类型（OleDb/Oracle/SQL)");
             }
@@ -1198,6 +1202,10 @@ namespace Framework.Data
                     cursorParam.OracleType = OracleType.Cursor;
                     cursorParam.Direction = ParameterDirection.ReturnValue;
                     cmd.Parameters.Add(cursorParam);
+                    break;
+                case DbKinds.Odbc:
+                case DbKinds.OleDb:
+                case DbKinds.Sql:
                     break;
                 default:
                     throw new Exception("请选择有效的数据库类型（OleDb/Oracle/SQL)");

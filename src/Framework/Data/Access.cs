@@ -574,7 +574,7 @@ namespace Framework.Data
 			for(int n=0;n<sqls.Length;n++)
 			{
 				IDbDataAdapter dataAdapter = GetIDbDataAdapter(sqls[n],tran,true);			
-				Fill(dataAdapter,dataSet,sqls[n]);		
+				Fill(dataAdapter,dataSet,"Table"+n.ToString());		
 			}
 			return dataSet;	
 		}
@@ -634,9 +634,9 @@ namespace Framework.Data
             dataSet.CaseSensitive = true;
 			for(int n=0;n<srcTables.Length;n++)
 			{
-				IDbDataAdapter dataAdapter = GetIDbDataAdapter("SELECT * FROM "+srcTables[n]);
+				IDbDataAdapter dataAdapter = GetIDbDataAdapter("SELECT * FROM "+srcTables[n],true);
 				dataAdapter.MissingSchemaAction=MissingSchemaAction.AddWithKey;	
-				dataAdapter.FillSchema(dataSet,SchemaType.Source);
+				FillSchema(dataAdapter,dataSet.Tables.Add(srcTables[n]));
 			}
 			return dataSet;
 		}
@@ -793,7 +793,7 @@ namespace Framework.Data
 					}
 					break;						
 				case DbKinds.OleDb:
-					if(!File.Exists(this._ConnectionString)) MessageBox.Show("文件不存在!");
+					if(!File.Exists(new OleDbConnectionStringBuilder(this._ConnectionString).DataSource)) MessageBox.Show("文件不存在!");
 					
 					OleDbConnection oleDbConnection = new OleDbConnection(this._ConnectionString);
 					foreach (string srcTable in srcTables)
