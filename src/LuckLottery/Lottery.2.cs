@@ -265,7 +265,7 @@ namespace LuckLottery
                 }
                 try
                 {
-                    DataTable dataTable = this.acc.GetDataTable("select 0 as lid,'请选择奖项' as lvalue, '' as mc union all select * from sys_list where list_code='swlx' or list_code='xcjxlx' order by lvalue");
+                    DataTable dataTable = this.acc.GetDataTable("select 0 as lid,0 as lvalue,'请选择奖项' as mc union all select * from sys_list where list_code='swlx' or list_code='xcjxlx' order by lvalue");
                     comboBox1.DataSource = dataTable;
                     comboBox1.DisplayMember = "mc";
                     comboBox1.ValueMember = "lvalue";
@@ -284,12 +284,20 @@ namespace LuckLottery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void comboBox1_SelectedValueChanged(object sender, EventArgs e)
         {
+            //换奖项时放弃正在进行的抽奖
+            if (!this.bBtn)
+            {
+                this.timerlottery.Enabled = false;
+                this.timerMusic.Enabled = false;
+                this.pl.Stop();
+                this.btnlottery.Text = "抽奖";
+            }
             this.bBtn = true;
             this.InitFirst();
             if ((this.comboBox1.SelectedValue != null) && (this.comboBox1.SelectedValue.ToString() != "0"))
             {
                 DataTable table3 = this.acc.GetDataTable("select cyxswjx from sysdba.sys_list where lvalue=" + int.Parse(this.comboBox1.SelectedValue.ToString()));
-                this.labelJX.Text = table3.Rows[0][2].ToString();
+                this.labelJX.Text = table3.Rows[0][0].ToString();
                 if (this.btnlottery.Focused)
                 {
                     this.btnlottery.Focus();
@@ -372,8 +380,12 @@ namespace LuckLottery
                 byte[] buffer = new byte[4];
                 for (int i = 0; i < zjCount; i++)
                 {
-                    random.GetBytes(buffer);
-                    num[i] = iTotal > 0 ? (int)(BitConverter.ToUInt32(buffer, 0) % (uint)iTotal) : 0;
+                    //已抽到的序号重新抽取
+                    do
+                    {
+                        random.GetBytes(buffer);
+                        num[i] = iTotal > 0 ? (int)(BitConverter.ToUInt32(buffer, 0) % (uint)iTotal) : 0;
+                    } while (Array.IndexOf(num, num[i], 0, i) >= 0);
                 }
             }
             while (initRand(num)) return;
@@ -410,38 +422,30 @@ namespace LuckLottery
                 {
                     NotRegMessage();
 
-                    if (this.comboBox1.SelectedValue != null)
+                    if ((this.comboBox1.SelectedValue != null) && (this.comboBox1.SelectedValue.ToString() != "0"))
                     {
                         int MaxFont = int.Parse(this.acc.GetDataTable("select cyswzdx from sys_list where lvalue=" + int.Parse(this.comboBox1.SelectedValue.ToString())).Rows[0][0].ToString());
                         this.label1.Font = new Font("宋体", ((float)MaxFont), FontStyle.Bold);
                     }
-                    if (this.labelZJ.Text.Trim() != "")
-                    {
-                        string sqlStr = "";
-                        string[] items = this.labelZJ.Text.Split(new char[] { ' ' });
-                        for (int i = 0; i < items.Length - 1; i++)
-                        {
-                            sqlStr = "update sysdba.rule set wzwc='是',cjjx = '" + items[items.Length - 1].Replace("'", "''") + "' where name1='" + items[i].Replace("'", "''") + "'";
-                            this.acc.ExecuteNonQuery(sqlStr);
-                        }
-                    }
 
+                    //不允许重复中奖时，已中奖人员不再参与
+                    string sqlNotWon = bPb ? "" : " and (wzwc is null or wzwc<>'是')";
                     string sqlStrWinner = "";
                     if (bCan)
                     {
-                        sqlStrWinner = "select count(*) from sysdba.rule where defeat='否' and personid not in (select personid from PERSON where nsyjcode='')";
+                        sqlStrWinner = "select count(*) from sysdba.rule where defeat='否' and personid not in (select personid from PERSON where nsyjcode='')" + sqlNotWon;
                     }
                     else
-                        sqlStrWinner = "select count(1) from Rule where defeat='否'";
+                        sqlStrWinner = "select count(1) from Rule where defeat='否'" + sqlNotWon;
 
                     string sqlStrWinner1 = "";
                     //如果允许随机抽奖
                     if (bCan)
                     {
-                        sqlStrWinner1 = "select *,rtrim(name) name1 from sysdba.rule where defeat='否' and personid not in (select personid from PERSON where nsyjcode='')";
+                        sqlStrWinner1 = "select *,rtrim(name) name1 from sysdba.rule where defeat='否' and personid not in (select personid from PERSON where nsyjcode='')" + sqlNotWon;
                     }
                     else
-                        sqlStrWinner1 = "select *,rtrim(name) name1 from Rule where defeat='否'";
+                        sqlStrWinner1 = "select *,rtrim(name) name1 from Rule where defeat='否'" + sqlNotWon;
 
                     this.dt = this.acc.GetDataTable(sqlStrWinner1);
 
@@ -485,6 +489,17 @@ namespace LuckLottery
                     }
                     this.btnlottery.Text = "抽奖";
                     this.label1.BackColor = Color.Transparent;
+                    //停止时即记录本次中奖人员
+                    if (this.labelZJ.Text.Trim() != "")
+                    {
+                        string sqlStr = "";
+                        string[] items = this.labelZJ.Text.Split(new string[] { "  " }, this.zjCount + 1, StringSplitOptions.None);
+                        for (int i = 0; i < items.Length - 1; i++)
+                        {
+                            sqlStr = "update sysdba.rule set wzwc='是',cjjx = '" + items[items.Length - 1].Replace("'", "''") + "' where rtrim(name)='" + items[i].Replace("'", "''") + "'";
+                            this.acc.ExecuteNonQuery(sqlStr);
+                        }
+                    }
                     this.NotRegMessage();
                 }
             }

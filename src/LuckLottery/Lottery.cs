@@ -2,10 +2,10 @@
  * Runs the draw screen. Settings and the participant pool come from the Access database, a fast
  * timer keeps sampling distinct random people into label1, and the button toggles between starting
  * and stopping a draw. On stop, ZBZC puts in any pre-assigned winners for the current round, shows
- * the final list in label2 and stores their ids plus the prize name in the hidden txtZJ box. The
- * next start writes those ids back as winners before it reloads the pool. Registration state comes
- * from comparing a hash of the processor id with a value under HKLM\SOFTWARE\Lottery, and an
- * unregistered copy shows a notice around each draw.
+ * the final list in label2 and stores their ids plus the prize name in the hidden txtZJ box,
+ * from which the stop writes those ids back as winners; the next start reloads the pool. Registration
+ * state comes from comparing a hash of the processor id with a value under HKLM\SOFTWARE\Lottery,
+ * and an unregistered copy shows a notice around each draw.
  */
 using System;
 using System.Linq;
@@ -359,10 +359,19 @@ namespace LuckLottery
         #region 选择奖项
         /// <summary>
         /// Changing the prize clears the display and resets bBtn, so the next click starts a new
-        /// draw instead of stopping one.
+        /// draw instead of stopping one. A running draw is given up: its timers and music stop,
+        /// and its draw number is used again by the next start.
         /// </summary>
         private void comboBox1_SelectedValueChanged(object sender, EventArgs e)
         {
+            if (!bBtn)
+            {
+                timerlottery.Enabled = false;
+                timerMusic.Enabled = false;
+                pl.Stop();
+                btnlottery.Text = "抽 奖";
+                iTimeCounter--;
+            }
             bBtn = true;
             InitFirst();
 
@@ -464,7 +473,7 @@ namespace LuckLottery
         #region 执行随机
         /// <summary>
         /// Runs on the UI thread because the timer's SynchronizingObject is the form. Each tick
-        /// draws iCount indexes in [0, iTotal).
+        /// draws iCount distinct indexes in [0, iTotal), drawing again an index already taken.
         /// </summary>
         private void timerlottery_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
@@ -472,7 +481,7 @@ namespace LuckLottery
             rd = new int[iCount];
             for (int i = 0; i < iCount; i++)
             {
-                rd[i] = rand.Next(0, (int)(iTotal));
+                do rd[i] = rand.Next(0, (int)(iTotal)); while (Array.IndexOf(rd, rd[i], 0, i) >= 0);
             }
 
             // A tick that drew a duplicate is skipped entirely, so the previous names stay on
@@ -524,14 +533,15 @@ namespace LuckLottery
 
         /// <summary>
         /// Applies pre-assigned winners whose draw number matches iTimeCounter, then publishes the
-        /// final list. A time of 0 never matches because the counter starts at 1.
+        /// final list. A time of 0 never matches because the counter starts at 1, and an order of
+        /// 0 or beyond iCount names no slot of this draw.
         /// </summary>
         private void ZBZC()
         {
             String oldid;
             for (int i = 0; i < iTimes.Length; i++)
             {
-                if (iTimes[i] != 0 && iTimes[i] == iTimeCounter)
+                if (iTimes[i] != 0 && iTimes[i] == iTimeCounter && iOrders[i] > 0 && iOrders[i] <= iCount)
                 {
                     String strZBId = strZBIds[i];
                     int IdIndex = isIncludeID(strZBId, strNormalIds);
@@ -560,7 +570,7 @@ namespace LuckLottery
             }
 
             // txtZJ receives the winning ids separated by spaces, followed by the current prize
-            // text. The next start reads this back to record the winners.
+            // text. The stop reads this back to record the winners.
             sss = "";
             txtZJ.Text = "";
             for (int i = 0; i < strNormalStrings.Length; i++)
@@ -591,22 +601,6 @@ namespace LuckLottery
                         label1.Font = new System.Drawing.Font("宋体", (float)iFont, FontStyle.Bold);
                     }
 
-                    // 将上次抽中的人员设置为已中奖
-                    #region 设置中奖信息为已中奖
-                    if (txtZJ.Text.Trim() != "")
-                    {
-                        string bs = "";
-                        string[] zjs = txtZJ.Text.Split(' ');
-                        for (int i = 0; i < zjs.Length - 1; i++)
-                        {
-                            // Marks the person as a winner, clears their pre-assignment and stores
-                            // the prize name. Single quotes are doubled because the values are
-                            // concatenated into the SQL text.
-                            bs = "update people set flag=1,[time]='',[order]='', content='" + zjs[zjs.Length - 1].Replace("'", "''") + "' where id = '" + zjs[i].Replace("'", "''") + "'";
-                            acc.ExecuteNonQuery(bs);
-                        }                                            
-                    }
-                    #endregion
                     string getcount;
                     if (bCan)
                     {
@@ -622,8 +616,8 @@ namespace LuckLottery
                     else
                         getdata = "select * from people where flag=0";
 
-                    // The pool and its count are reloaded after the updates, so people just marked
-                    // as winners drop out unless LotteryMore is enabled.
+                    // The pool and its count are reloaded, so people marked as winners when the last
+                    // draw stopped drop out unless LotteryMore is enabled.
                     dt = acc.GetDataTable(getdata);
                     iTotal = int.Parse(acc.ExecuteScalar(getcount).ToString());
 
@@ -703,7 +697,25 @@ namespace LuckLottery
                     label2.BackColor = Color.Coral;
                     label2.Visible = true;
                     label1.Visible = false;
-                    
+
+                    // 将本次抽中的人员设置为已中奖
+                    #region 设置中奖信息为已中奖
+                    if (txtZJ.Text.Trim() != "")
+                    {
+                        string bs = "";
+                        // One part an id, then the whole prize name, spaces and all.
+                        string[] zjs = txtZJ.Text.Split(new char[] { ' ' }, strNormalIds.Length + 1);
+                        for (int i = 0; i < zjs.Length - 1; i++)
+                        {
+                            // Marks the person as a winner, clears their pre-assignment and stores
+                            // the prize name. Single quotes are doubled because the values are
+                            // concatenated into the SQL text.
+                            bs = "update people set flag=1,[time]='',[order]='', content='" + zjs[zjs.Length - 1].Replace("'", "''") + "' where id = '" + zjs[i].Replace("'", "''") + "'";
+                            acc.ExecuteNonQuery(bs);
+                        }                                            
+                    }
+                    #endregion
+
                     NotRegMessage();
                 }
             }

@@ -56,22 +56,36 @@ namespace LuckLottery.Tests
             }
         }
 
+        [Fact]
+        public void DrawStop_WithAsManyWinnersAsPeopleShowsThemAllAndSkipsPresetsWithNoSuchSlot()
+        {
+            Db.Reset(12, "update LotterySet set path = '12' where flag = 'Count'", "update people set [time] = '1' where id = 11", "update people set [time] = '1', [order] = '13' where id = 12");
+            using (Lottery form = Ui.Open())
+            {
+                Draw(form);
+
+                Assert.False(Ui.Field<System.Timers.Timer>(form, "timerlottery").Enabled);
+                string[] ids = Ui.Field<TextBox>(form, "txtZJ").Text.Split(' ').Take(12).ToArray();
+                Assert.Equal(Enumerable.Range(1, 12).Select(i => i.ToString()), ids.OrderBy(int.Parse));
+            }
+        }
+
         [Theory]
         [InlineData("0", 3)]
         [InlineData("1", 5)]
-        public void DrawStart_RecordsThePreviousWinnersAndLeavesThemOutUnlessLotteryMore(string lotteryMore, int pool)
+        public void DrawStop_RecordsTheWinnersAndTheNextStartLeavesThemOutUnlessLotteryMore(string lotteryMore, int pool)
         {
-            Framework.Data.Access acc = Db.Reset(5, "update LotterySet set path = '2' where flag = 'Count'", "update LotterySet set path = '" + lotteryMore + "' where flag = 'LotteryMore'");
+            Framework.Data.Access acc = Db.Reset(5, "update LotterySet set path = '2' where flag = 'Count'", "update LotterySet set path = '" + lotteryMore + "' where flag = 'LotteryMore'", "update Lottery set lname = '一等 大奖' where sn = 1");
             using (Lottery form = Ui.Open())
             {
                 Draw(form);
                 string[] ids = Ui.Field<TextBox>(form, "txtZJ").Text.Split(' ').Take(2).OrderBy(id => id).ToArray();
 
-                Assert.Equal(new[] { Nag }, Ui.Messages(Ui.Field<Button>(form, "btnlottery").PerformClick));
-
                 DataTable won = acc.GetDataTable("select id, content from people where flag = 1 order by id");
                 Assert.Equal(ids, won.Rows.Cast<DataRow>().Select(r => r["id"].ToString()));
-                Assert.All(won.Rows.Cast<DataRow>(), r => Assert.Equal("一等奖", r["content"]));
+                Assert.All(won.Rows.Cast<DataRow>(), r => Assert.Equal("一等 大奖", r["content"]));
+
+                Assert.Equal(new[] { Nag }, Ui.Messages(Ui.Field<Button>(form, "btnlottery").PerformClick));
                 Assert.Equal(pool, Ui.Field<int>(form, "iTotal"));
                 Assert.Equal(pool, Ui.Field<DataTable>(form, "dt").Rows.Count);
             }
