@@ -484,8 +484,8 @@ namespace LuckLottery
                 do rd[i] = rand.Next(0, (int)(iTotal)); while (Array.IndexOf(rd, rd[i], 0, i) >= 0);
             }
 
-            // A tick that drew a duplicate is skipped entirely, so the previous names stay on
-            // screen and every shown set is distinct.
+            // The indexes above are already distinct; a tick with a duplicate would be skipped,
+            // so every shown set is distinct.
             if (initRand(rd))
             {
                 return;
