@@ -211,7 +211,7 @@ namespace LuckLottery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitFirst()
         {
-            this.label1.Font = new Font("宋体", float.Parse("48.0"), FontStyle.Bold);
+            this.label1.Font = new Font("宋体", 48F, FontStyle.Bold);
             this.label1.BackColor = Color.Transparent;
             this.label1.Text = "";
             this.labelJX.BackColor = Color.Transparent;
@@ -388,7 +388,7 @@ namespace LuckLottery
                     } while (Array.IndexOf(num, num[i], 0, i) >= 0);
                 }
             }
-            while (initRand(num)) return;
+            if (initRand(num)) return;
             try
             {
                 if (iTotal > 0)
@@ -425,7 +425,7 @@ namespace LuckLottery
                     if ((this.comboBox1.SelectedValue != null) && (this.comboBox1.SelectedValue.ToString() != "0"))
                     {
                         int MaxFont = int.Parse(this.acc.GetDataTable("select cyswzdx from sys_list where lvalue=" + int.Parse(this.comboBox1.SelectedValue.ToString())).Rows[0][0].ToString());
-                        this.label1.Font = new Font("宋体", ((float)MaxFont), FontStyle.Bold);
+                        this.label1.Font = new Font("宋体", MaxFont, FontStyle.Bold);
                     }
 
                     //不允许重复中奖时，已中奖人员不再参与
@@ -465,7 +465,7 @@ namespace LuckLottery
                     
                     this.iInterval = int.Parse(this.acc.GetDataTable("select parm_value from sysdba.parm where parm_code='iInterval'").Rows[0]["parm_value"].ToString());
                     this.bBtn = false;
-                    this.timerlottery.Interval = (double)this.iInterval;
+                    this.timerlottery.Interval = this.iInterval;
                     this.timerlottery.Enabled = true;
                     this.timerMusic.Interval = this.iMusicInterval;
                     this.timerMusic.Enabled = true;

@@ -103,7 +103,7 @@ namespace LuckLottery
             strBackImage = acc.GetDataTable("select * from LotterySet where flag = 'BackImage'").Rows[0]["path"].ToString();
 
             // LotteryMore must parse as an integer, and only the value 1 enables repeat winners.
-            bCan = int.Parse(acc.GetDataTable("select * from LotterySet where flag = 'LotteryMore'").Rows[0]["path"].ToString()) == 1 ? true : false;
+            bCan = int.Parse(acc.GetDataTable("select * from LotterySet where flag = 'LotteryMore'").Rows[0]["path"].ToString()) == 1;
 
             if (bCan)
             {
@@ -269,7 +269,7 @@ namespace LuckLottery
         /// </summary>
         private void InitFirst()
         {
-            label2.Font = new System.Drawing.Font("华文中宋", float.Parse("48"), FontStyle.Bold);
+            label2.Font = new System.Drawing.Font("华文中宋", 48F, FontStyle.Bold);
             label2.BackColor = Color.Transparent;
             label2.Text = "";
             label1.Text = "";
@@ -481,7 +481,7 @@ namespace LuckLottery
             rd = new int[iCount];
             for (int i = 0; i < iCount; i++)
             {
-                do rd[i] = rand.Next(0, (int)(iTotal)); while (Array.IndexOf(rd, rd[i], 0, i) >= 0);
+                do rd[i] = rand.Next(0, iTotal); while (Array.IndexOf(rd, rd[i], 0, i) >= 0);
             }
 
             // The indexes above are already distinct; a tick with a duplicate would be skipped,
@@ -501,7 +501,7 @@ namespace LuckLottery
 
             try
             {
-                if (int.Parse(iTotal.ToString()) > 0)
+                if (iTotal > 0)
                 {
                     sss="";
                     for (int i = 0; i < rd.Length; i++)
@@ -547,7 +547,7 @@ namespace LuckLottery
                     int IdIndex = isIncludeID(strZBId, strNormalIds);
                     // Not drawn this time: the preset person overwrites slot iOrders-1 and
                     // displaces whoever the timer put there.
-                    if (isIncludeID(strZBId, strNormalIds) < 0)
+                    if (IdIndex < 0)
                     {
                         strNormalStrings[iOrders[i] - 1] = strZBStrings[i];
                         strNormalIds[iOrders[i] - 1] = strZBIds[i];
@@ -558,7 +558,7 @@ namespace LuckLottery
                         // the required position. For example, with order 2 and the person found at
                         // index 0, slots 0 and 1 change places; if the person is already at index
                         // 1, nothing moves.
-                        if (IdIndex+1==int.Parse(iOrders[i].ToString())) continue;
+                        if (IdIndex+1==iOrders[i]) continue;
                         oldid = strNormalStrings[iOrders[i] - 1];
                         strNormalStrings[iOrders[i] - 1] = strNormalStrings[IdIndex];
                         strNormalStrings[IdIndex] = oldid;
@@ -597,8 +597,8 @@ namespace LuckLottery
                     {
                         //当选择级别的时候 开始修改字号，调试便于观察
                         int iFont = int.Parse(acc.GetDataTable("select fontsize from lottery where sn = " + int.Parse(comboBox1.SelectedValue.ToString())).Rows[0][0].ToString());
-                        label2.Font = new System.Drawing.Font("宋体", (float)iFont, FontStyle.Bold);
-                        label1.Font = new System.Drawing.Font("宋体", (float)iFont, FontStyle.Bold);
+                        label2.Font = new System.Drawing.Font("宋体", iFont, FontStyle.Bold);
+                        label1.Font = new System.Drawing.Font("宋体", iFont, FontStyle.Bold);
                     }
 
                     string getcount;

@@ -98,8 +98,7 @@ namespace Framework.Data
 		{
 			try
 			{
-				IPEndPoint s = new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["Trace.IP"]), int.Parse(ConfigurationManager.AppSettings["Trace.Port"]));
-				REMOTE_EP = s;
+				REMOTE_EP = new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["Trace.IP"]), int.Parse(ConfigurationManager.AppSettings["Trace.Port"]));
 			}
 			catch { }
 
@@ -967,8 +966,7 @@ namespace Framework.Data
 				}
 				
 
-				object oBuff = ExecuteScalar(sql);				
-				return (DateTime)oBuff;
+				return (DateTime)ExecuteScalar(sql);
 			}	
 		}
 		
