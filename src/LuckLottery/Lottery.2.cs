@@ -309,7 +309,7 @@ namespace LuckLottery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Lottery_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 0x7b)
+            if (e.KeyCode == Keys.F12)
             {
                 if (!this.bMusic)
                 {
@@ -327,7 +327,7 @@ namespace LuckLottery
                     }
                 }
             }
-            if (e.KeyValue == 0x78)
+            if (e.KeyCode == Keys.F9)
             {
                 Set values = new Set();
                 values.TZCode = this.TZCode;

@@ -393,9 +393,8 @@ namespace LuckLottery
         #region 快捷键
         private void Lottery_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyPreview lets the form see keys first; 123 is Keys.F12, which toggles the
-            // background music.
-            if (e.KeyValue == 123)
+            // KeyPreview lets the form see keys first; F12 toggles the background music.
+            if (e.KeyCode == Keys.F12)
             {
                 if (!bMusic)
                 {
@@ -413,9 +412,9 @@ namespace LuckLottery
                     }
                 }
             }
-            // 120 is Keys.F9, which opens the Set dialog. An OK result copies its registration
-            // state back, and a Yes result restarts the application.
-            if (e.KeyValue == 120)
+            // F9 opens the Set dialog. An OK result copies its registration state back, and a Yes
+            // result restarts the application.
+            if (e.KeyCode == Keys.F9)
             {               
                 Set set = new Set();
                 set.TZCode = TZCode;
