@@ -30,7 +30,7 @@ namespace LuckLottery
         private DataTable dt;
         private int cjCount;
         private int zjCount;
-        private string sss;
+        private string strShowText;
         private mciMusicPlayer pl;
         private mciMusicPlayer plBk;
         private mciMusicPlayer plDone;
@@ -38,8 +38,8 @@ namespace LuckLottery
         private bool bMusic;
         private int iTotal;
         private bool bReg;
-        private bool bCan;
-        private bool bPb;
+        private bool bIntoLottery;
+        private bool bRepeatWin;
         private IContainer components = null;
         private System.Timers.Timer timerlottery;
         private Button btnlottery;
@@ -58,7 +58,7 @@ namespace LuckLottery
             this.iMusicInterval = 150;
             this.dt = null;
             this.cjCount = 0;
-            this.sss = "";
+            this.strShowText = "";
             this.pl = new mciMusicPlayer();
             this.plBk = new mciMusicPlayer();
             this.plDone = new mciMusicPlayer();
@@ -73,12 +73,12 @@ namespace LuckLottery
             this.stroverMusic = this.acc.GetDataTable("select parm_value from sysdba.parm where parm_code='strOverMusic'").Rows[0]["parm_value"].ToString();
             this.strBackImage = this.acc.GetDataTable("select parm_value from sysdba.parm where parm_code='strBackImage'").Rows[0]["parm_value"].ToString();
             //是否随机抽奖
-            this.bCan = int.Parse(this.acc.GetDataTable("select parm_value from sysdba.parm where parm_code='isIntoLottery'").Rows[0]["parm_value"].ToString()) == 1;
+            this.bIntoLottery = int.Parse(this.acc.GetDataTable("select parm_value from sysdba.parm where parm_code='isIntoLottery'").Rows[0]["parm_value"].ToString()) == 1;
             //是否允许重复中奖
-            bPb = int.Parse(this.acc.GetDataTable("select parm_value from sysdba.parm where parm_code='isReWinner'").Rows[0]["parm_value"].ToString()) == 1; 
+            bRepeatWin = int.Parse(this.acc.GetDataTable("select parm_value from sysdba.parm where parm_code='isReWinner'").Rows[0]["parm_value"].ToString()) == 1; 
             
             //如果允许随机抽奖
-            if (bCan)
+            if (bIntoLottery)
             {
                 iTotal = acc.GetDataTable("select *,rtrim(name) name1 from sysdba.rule where defeat='否' and personid not in (select personid from PERSON where nsyjcode='')").Rows.Count;
             }
@@ -246,7 +246,7 @@ namespace LuckLottery
                 this.bReg = this.JudgeReg();
                 
                 //如果允许随机抽奖
-                if (bCan)
+                if (bIntoLottery)
                 {
                     this.dt = this.acc.GetDataTable("select *,rtrim(name) name1 from sysdba.rule where defeat='否' and personid not in (select personid from PERSON where nsyjcode='')");
                 }
@@ -296,8 +296,8 @@ namespace LuckLottery
             this.InitFirst();
             if ((this.comboBox1.SelectedValue != null) && (this.comboBox1.SelectedValue.ToString() != "0"))
             {
-                DataTable table3 = this.acc.GetDataTable("select cyxswjx from sysdba.sys_list where lvalue=" + int.Parse(this.comboBox1.SelectedValue.ToString()));
-                this.labelJX.Text = table3.Rows[0][0].ToString();
+                DataTable dataTable = this.acc.GetDataTable("select cyxswjx from sysdba.sys_list where lvalue=" + int.Parse(this.comboBox1.SelectedValue.ToString()));
+                this.labelJX.Text = dataTable.Rows[0][0].ToString();
                 if (this.btnlottery.Focused)
                 {
                     this.btnlottery.Focus();
@@ -329,14 +329,14 @@ namespace LuckLottery
             }
             if (e.KeyCode == Keys.F9)
             {
-                Set values = new Set();
-                values.TZCode = this.TZCode;
-                values.code = this.code;
-                values.bReg = this.bReg;
-                DialogResult result = values.ShowDialog();
+                Set set = new Set();
+                set.TZCode = this.TZCode;
+                set.code = this.code;
+                set.bReg = this.bReg;
+                DialogResult result = set.ShowDialog();
                 if (result == DialogResult.OK)
                 {
-                    this.bReg = values.bReg;
+                    this.bReg = set.bReg;
                 }
                 if (result == DialogResult.Yes)
                 {
@@ -356,7 +356,7 @@ namespace LuckLottery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool initRand(int[] rand)
+        private bool HasDuplicate(int[] rand)
         {
             for (int i = 0; i < rand.Length; i++)
             {
@@ -388,22 +388,22 @@ namespace LuckLottery
                     } while (Array.IndexOf(num, num[i], 0, i) >= 0);
                 }
             }
-            if (initRand(num)) return;
+            if (HasDuplicate(num)) return;
             try
             {
                 if (iTotal > 0)
                 {
-                    this.sss = "";
+                    this.strShowText = "";
                     this.labelZJ.Text = "";
 
                     for (int k = 0; k < num.Length; k++)
                     {
-                        this.sss= this.sss+ this.dt.Rows[num[k]]["name1"].ToString() + "  " + this.dt.Rows[num[k]]["idno"].ToString() +
+                        this.strShowText= this.strShowText+ this.dt.Rows[num[k]]["name1"].ToString() + "  " + this.dt.Rows[num[k]]["idno"].ToString() +
                             "  " + this.dt.Rows[num[k]]["dwdm"] + "  "+ this.dt.Rows[num[k]]["dutypasstatus"].ToString()+ "  " + this.dt.Rows[num[k]]["occupation"].ToString().Trim() + "\r\n";
                         this.labelZJ.Text = this.labelZJ.Text + this.dt.Rows[num[k]]["name1"].ToString() + "  ";
                     }
                     this.labelZJ.Text = this.labelZJ.Text + this.comboBox1.Text;
-                    this.label1.Text = this.sss;
+                    this.label1.Text = this.strShowText;
                     
                 }
             }
@@ -424,32 +424,32 @@ namespace LuckLottery
 
                     if ((this.comboBox1.SelectedValue != null) && (this.comboBox1.SelectedValue.ToString() != "0"))
                     {
-                        int MaxFont = int.Parse(this.acc.GetDataTable("select cyswzdx from sys_list where lvalue=" + int.Parse(this.comboBox1.SelectedValue.ToString())).Rows[0][0].ToString());
-                        this.label1.Font = new Font("宋体", MaxFont, FontStyle.Bold);
+                        int iFont = int.Parse(this.acc.GetDataTable("select cyswzdx from sys_list where lvalue=" + int.Parse(this.comboBox1.SelectedValue.ToString())).Rows[0][0].ToString());
+                        this.label1.Font = new Font("宋体", iFont, FontStyle.Bold);
                     }
 
                     //不允许重复中奖时，已中奖人员不再参与
-                    string sqlNotWon = bPb ? "" : " and (wzwc is null or wzwc<>'是')";
-                    string sqlStrWinner = "";
-                    if (bCan)
+                    string sqlNotWon = bRepeatWin ? "" : " and (wzwc is null or wzwc<>'是')";
+                    string getcount = "";
+                    if (bIntoLottery)
                     {
-                        sqlStrWinner = "select count(*) from sysdba.rule where defeat='否' and personid not in (select personid from PERSON where nsyjcode='')" + sqlNotWon;
+                        getcount = "select count(*) from sysdba.rule where defeat='否' and personid not in (select personid from PERSON where nsyjcode='')" + sqlNotWon;
                     }
                     else
-                        sqlStrWinner = "select count(1) from Rule where defeat='否'" + sqlNotWon;
+                        getcount = "select count(1) from Rule where defeat='否'" + sqlNotWon;
 
-                    string sqlStrWinner1 = "";
+                    string getdata = "";
                     //如果允许随机抽奖
-                    if (bCan)
+                    if (bIntoLottery)
                     {
-                        sqlStrWinner1 = "select *,rtrim(name) name1 from sysdba.rule where defeat='否' and personid not in (select personid from PERSON where nsyjcode='')" + sqlNotWon;
+                        getdata = "select *,rtrim(name) name1 from sysdba.rule where defeat='否' and personid not in (select personid from PERSON where nsyjcode='')" + sqlNotWon;
                     }
                     else
-                        sqlStrWinner1 = "select *,rtrim(name) name1 from Rule where defeat='否'" + sqlNotWon;
+                        getdata = "select *,rtrim(name) name1 from Rule where defeat='否'" + sqlNotWon;
 
-                    this.dt = this.acc.GetDataTable(sqlStrWinner1);
+                    this.dt = this.acc.GetDataTable(getdata);
 
-                    this.iTotal = int.Parse(this.acc.ExecuteScalar(sqlStrWinner).ToString());
+                    this.iTotal = int.Parse(this.acc.ExecuteScalar(getcount).ToString());
                     if (this.iTotal == 0)
                     {
                         MessageBox.Show("没有人中奖！");

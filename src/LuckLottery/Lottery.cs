@@ -64,7 +64,7 @@ namespace LuckLottery
         /// when its time value equals this counter.
         /// </summary>
         int iTimeCounter=0;
-        string sss = "";
+        string strShowText = "";
 
         mciMusicPlayer pl = new mciMusicPlayer();
         mciMusicPlayer plBk = new mciMusicPlayer();
@@ -81,7 +81,7 @@ namespace LuckLottery
         /// <summary>
         /// When true, people who have already won stay in the pool.
         /// </summary>
-        bool bCan;
+        bool bRepeatWin;
         /// <summary>
         /// Size of the pool, used as the exclusive upper bound for random row indexes.
         /// </summary>
@@ -103,9 +103,9 @@ namespace LuckLottery
             strBackImage = acc.GetDataTable("select * from LotterySet where flag = 'BackImage'").Rows[0]["path"].ToString();
 
             // LotteryMore must parse as an integer, and only the value 1 enables repeat winners.
-            bCan = int.Parse(acc.GetDataTable("select * from LotterySet where flag = 'LotteryMore'").Rows[0]["path"].ToString()) == 1;
+            bRepeatWin = int.Parse(acc.GetDataTable("select * from LotterySet where flag = 'LotteryMore'").Rows[0]["path"].ToString()) == 1;
 
-            if (bCan)
+            if (bRepeatWin)
             {
                 iTotal = acc.GetDataTable("select * from people").Rows.Count;
             }
@@ -315,7 +315,7 @@ namespace LuckLottery
                 // dt and iTotal describe the same set at startup.
                 bReg = JudgeReg();
 
-                if (bCan)
+                if (bRepeatWin)
                 {
                     dt = acc.GetDataTable("select * from people");
                 }
@@ -456,7 +456,7 @@ namespace LuckLottery
         /// Returns true when any two entries are equal, by comparing every pair. For example, {4,
         /// 7, 4} returns true.
         /// </summary>
-        bool initRand(int[] rand)
+        bool HasDuplicate(int[] rand)
         {
             for (int i = 0; i < rand.Length; i++)
             {
@@ -485,7 +485,7 @@ namespace LuckLottery
 
             // The indexes above are already distinct; a tick with a duplicate would be skipped,
             // so every shown set is distinct.
-            if (initRand(rd))
+            if (HasDuplicate(rd))
             {
                 return;
             }
@@ -502,10 +502,10 @@ namespace LuckLottery
             {
                 if (iTotal > 0)
                 {
-                    sss="";
+                    strShowText="";
                     for (int i = 0; i < rd.Length; i++)
                     {
-                        sss += dt.Rows[rd[i]]["id"].ToString() + " " + dt.Rows[rd[i]]["name"].ToString() + " " + dt.Rows[rd[i]]["phone"] + " " + dt.Rows[rd[i]]["dep"].ToString() + " " + dt.Rows[rd[i]]["zhu"].ToString().Trim() + "\r";
+                        strShowText += dt.Rows[rd[i]]["id"].ToString() + " " + dt.Rows[rd[i]]["name"].ToString() + " " + dt.Rows[rd[i]]["phone"] + " " + dt.Rows[rd[i]]["dep"].ToString() + " " + dt.Rows[rd[i]]["zhu"].ToString().Trim() + "\r";
                     }
                 }
             }
@@ -514,7 +514,7 @@ namespace LuckLottery
                 MessageBox.Show(ep.Message);
             }
 
-            label1.Text = sss;
+            label1.Text = strShowText;
         }
         #endregion
 
@@ -570,15 +570,15 @@ namespace LuckLottery
 
             // txtZJ receives the winning ids separated by spaces, followed by the current prize
             // text. The stop reads this back to record the winners.
-            sss = "";
+            strShowText = "";
             txtZJ.Text = "";
             for (int i = 0; i < strNormalStrings.Length; i++)
             {
-                sss += strNormalStrings[i];
+                strShowText += strNormalStrings[i];
                 txtZJ.Text += strNormalIds[i] + " ";
             }
             txtZJ.Text += comboBox1.Text;
-            label2.Text = sss; 
+            label2.Text = strShowText; 
         }
 
         #region 抽奖按钮
@@ -601,14 +601,14 @@ namespace LuckLottery
                     }
 
                     string getcount;
-                    if (bCan)
+                    if (bRepeatWin)
                     {
                         getcount = "select count(*) from people";
                     }
                     else
                         getcount = "select count(*) from people where flag = 0";
                     string getdata = "";
-                    if (bCan)
+                    if (bRepeatWin)
                     {
                         getdata = "select * from people";
                     }
