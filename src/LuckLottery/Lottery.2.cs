@@ -51,8 +51,6 @@ namespace LuckLottery
         private Label labelJX;
         private Label labelZJ;
 
-        // Methods
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Lottery()
         {
             this.iMusicInterval = 150;
@@ -208,7 +206,6 @@ namespace LuckLottery
             return exit;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitFirst()
         {
             this.label1.Font = new Font("宋体", 48F, FontStyle.Bold);
@@ -234,7 +231,6 @@ namespace LuckLottery
                 return false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Lottery_Load(object sender, EventArgs e)
         {
             this.InitFirst();
@@ -281,7 +277,6 @@ namespace LuckLottery
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void comboBox1_SelectedValueChanged(object sender, EventArgs e)
         {
             //换奖项时放弃正在进行的抽奖
@@ -306,7 +301,6 @@ namespace LuckLottery
             this.btnlottery.Focus();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Lottery_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F12)
@@ -346,7 +340,6 @@ namespace LuckLottery
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void timerMusic_Elapsed(object sender, ElapsedEventArgs e)
         {
             if (this.pl.Open(this.strLotteryMusic) & (this.pl.Status == mciMusicPlayer.PlayStatus.Stopped))
@@ -355,7 +348,6 @@ namespace LuckLottery
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool HasDuplicate(int[] rand)
         {
             for (int i = 0; i < rand.Length; i++)
@@ -371,7 +363,6 @@ namespace LuckLottery
             return false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void timerlottery_Elapsed(object sender, ElapsedEventArgs e)
         {
             int[] num = new int[zjCount];
@@ -413,7 +404,6 @@ namespace LuckLottery
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnlottery_Click(object sender, EventArgs e)
         {
             try
@@ -519,7 +509,6 @@ namespace LuckLottery
             return;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))
@@ -529,7 +518,6 @@ namespace LuckLottery
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             ComponentResourceManager manager = new ComponentResourceManager(typeof(Lottery));
@@ -554,25 +542,25 @@ namespace LuckLottery
             this.btnlottery.FlatStyle = FlatStyle.System;
             this.btnlottery.Font = new Font("宋体", 36f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.btnlottery.ForeColor = SystemColors.ActiveCaption;
-            this.btnlottery.Location = new Point(0x1a5, 0x11);
+            this.btnlottery.Location = new Point(421, 17);
             this.btnlottery.Margin = new Padding(6);
             this.btnlottery.Name = "btnlottery";
-            this.btnlottery.Size = new Size(0x10c, 0x48);
+            this.btnlottery.Size = new Size(268, 72);
             this.btnlottery.TabIndex = 1;
             this.btnlottery.Text = "抽奖";
             this.btnlottery.UseVisualStyleBackColor = true;
             this.btnlottery.Click += new EventHandler(this.btnlottery_Click);
             this.panel1.Anchor = AnchorStyles.Left | AnchorStyles.Right;
             this.panel1.Controls.Add(this.btnlottery);
-            this.panel1.Location = new Point(0, 0x26e);
+            this.panel1.Location = new Point(0, 622);
             this.panel1.Margin = new Padding(6);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(0x456, 0x66);
+            this.panel1.Size = new Size(1110, 102);
             this.panel1.TabIndex = 2;
             this.btnMusic.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.btnMusic.Location = new Point(0x42d, 12);
+            this.btnMusic.Location = new Point(1069, 12);
             this.btnMusic.Name = "btnMusic";
-            this.btnMusic.Size = new Size(0x1d, 0x12);
+            this.btnMusic.Size = new Size(29, 18);
             this.btnMusic.TabIndex = 15;
             this.btnMusic.TabStop = false;
             this.btnMusic.Text = "停";
@@ -583,10 +571,10 @@ namespace LuckLottery
             this.comboBox1.Font = new Font("宋体", 48f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.comboBox1.ForeColor = SystemColors.ActiveCaptionText;
             this.comboBox1.FormattingEnabled = true;
-            this.comboBox1.Location = new Point(0x120, 0x20);
+            this.comboBox1.Location = new Point(288, 32);
             this.comboBox1.Margin = new Padding(6);
             this.comboBox1.Name = "comboBox1";
-            this.comboBox1.Size = new Size(0x10c, 0x48);
+            this.comboBox1.Size = new Size(268, 72);
             this.comboBox1.TabIndex = 2;
             this.comboBox1.TabStop = false;
             this.comboBox1.SelectedValueChanged += new EventHandler(this.comboBox1_SelectedValueChanged);
@@ -595,7 +583,7 @@ namespace LuckLottery
             this.label1.Location = new Point(0, 110);
             this.label1.Margin = new Padding(6, 0, 6, 0);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x457, 0x1ee);
+            this.label1.Size = new Size(1111, 494);
             this.label1.TabIndex = 5;
             this.label1.TextAlign = ContentAlignment.MiddleCenter;
             this.timerMusic.Interval = 150.0;
@@ -604,21 +592,21 @@ namespace LuckLottery
             this.labelJX.Anchor = AnchorStyles.Top | AnchorStyles.Bottom;
             this.labelJX.AutoSize = true;
             this.labelJX.Font = new Font("宋体", 48f, FontStyle.Regular, GraphicsUnit.Point, 134);
-            this.labelJX.Location = new Point(590, 0x23);
+            this.labelJX.Location = new Point(590, 35);
             this.labelJX.Name = "labelJX";
-            this.labelJX.Size = new Size(0, 0x40);
-            this.labelJX.TabIndex = 0x10;
+            this.labelJX.Size = new Size(0, 64);
+            this.labelJX.TabIndex = 16;
             this.labelZJ.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.labelZJ.AutoSize = true;
-            this.labelZJ.Location = new Point(0x34b, 0x5c);
+            this.labelZJ.Location = new Point(843, 92);
             this.labelZJ.Name = "labelZJ";
             this.labelZJ.Size = new Size(0, 12);
-            this.labelZJ.TabIndex = 0x11;
+            this.labelZJ.TabIndex = 17;
             this.labelZJ.Visible = false;
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackgroundImageLayout = ImageLayout.Stretch;
-            base.ClientSize = new Size(0x456, 0x2ef);
+            base.ClientSize = new Size(1110, 751);
             base.Controls.Add(this.labelZJ);
             base.Controls.Add(this.labelJX);
             base.Controls.Add(this.btnMusic);
