@@ -271,9 +271,9 @@ namespace LuckLottery
                     throw exception;
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                throw exception2;
+                throw exception;
             }
         }
 
